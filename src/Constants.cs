@@ -1,0 +1,7 @@
+public static class Constants
+{
+    /// <summary>
+    /// Set when the death screen's Get lives leaves the run.
+    /// </summary>
+    public static bool isFromGameOver;
+}

@@ -14,7 +14,7 @@ public static class Tools
     /// <summary>
     /// The screen size the rects are authored for.
     /// </summary>
-    public static readonly Vector2 ReferenceScreen = new Vector2(960, 640);
+    static readonly Vector2 ReferenceScreen = new Vector2(960, 640);
 
     /// <summary>
     /// The size is always scaled to the screen; each position coordinate only when its flag is set.

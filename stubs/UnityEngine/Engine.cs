@@ -52,24 +52,17 @@ namespace UnityEngine
     public static class Resources
     {
         /// <summary>
-        /// Finds path.* in the Resources folder beside the build; null when there is none.
+        /// Finds path.* in the Resources folder beside the build: fonts only; null when there is none.
         /// </summary>
         public static Object Load(string path)
         {
             string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
             string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, path + ".*") : new string[0];
-            if (files.Length == 0)
+            if (files.Length == 0 || Path.GetExtension(files[0]) != ".ttf")
             {
                 return null;
             }
-            switch (Path.GetExtension(files[0]))
-            {
-                case ".ttf":
-                    return new Font { name = path };
-                case ".png":
-                    return new Texture2D { name = path };
-            }
-            return null;
+            return new Font { name = path };
         }
     }
 

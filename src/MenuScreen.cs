@@ -11,7 +11,6 @@ public class MenuScreen : MonoBehaviour
 
         public string title;
         public string message;
-        public DialogButtonsType buttonsType;
     }
 
     public delegate void NonScrollViewGUIHandler(bool handleTap);
@@ -28,7 +27,7 @@ public class MenuScreen : MonoBehaviour
 
     public void ShowDialog(string title, string message, DialogInfo.DialogButtonsType buttonsType)
     {
-        dialog = new DialogInfo { title = title, message = message, buttonsType = buttonsType };
+        dialog = new DialogInfo { title = title, message = message };
     }
 
     void OnGUI()

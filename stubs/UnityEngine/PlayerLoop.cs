@@ -30,7 +30,7 @@ namespace UnityEngine
         {
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            List<MonoBehaviour> behaviours = Behaviours();
+            List<MonoBehaviour> behaviours = Enabled<MonoBehaviour>();
             foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started))
             {
                 Send(behaviour, "Awake");
@@ -44,7 +44,7 @@ namespace UnityEngine
             GUI.drawn.Clear();
             GUI.click = click;
             Send("OnGUI");
-            foreach (GUITexture texture in GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<GUITexture>()).Where(t => t.enabled))
+            foreach (GUITexture texture in Enabled<GUITexture>())
             {
                 GUI.drawn.Add(("texture", texture.gameObject.name + " at " + texture.transform.localPosition + " scale " + texture.transform.localScale, new Rect()));
             }
@@ -55,14 +55,17 @@ namespace UnityEngine
             Object.destroyQueue.Clear();
         }
 
-        static List<MonoBehaviour> Behaviours()
+        /// <summary>
+        /// The enabled behaviours of type T on active objects.
+        /// </summary>
+        static List<T> Enabled<T>() where T : Behaviour
         {
-            return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
+            return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).Where(b => b.enabled).ToList();
         }
 
         static void Send(string message)
         {
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started))
+            foreach (MonoBehaviour behaviour in Enabled<MonoBehaviour>().Where(b => b.started))
             {
                 Send(behaviour, message);
             }

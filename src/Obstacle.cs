@@ -202,7 +202,6 @@ public class Obstacle : MonoBehaviour
 
     public void InitObstacle(object initObject)
     {
-        Transform thisTransform = transform;
         float x = Stripe * PersonController.Instance.stripeWidth;
         // Alcohol pickups are placed at height 0 during a wormhole; Height is a multiplier of the
         // up or down altitude.
@@ -213,10 +212,9 @@ public class Obstacle : MonoBehaviour
         }else{
         	// Character-level obstacles are raised to the player's stationary height in the
         	// parent's local space; the parent's y axis is used as the vertical offset.
-        	Vector3 pos=transform.parent.InverseTransformPoint(PersonController.Instance.StationaryPosition);
-        	z = pos.y;
+        	z = transform.parent.InverseTransformPoint(PersonController.Instance.StationaryPosition).y;
         }
-        thisTransform.localPosition = new Vector3( x , y + z, 0 );
+        transform.localPosition = new Vector3( x , y + z, 0 );
 		transform.localRotation=Quaternion.identity;
 		
         switch (Type)

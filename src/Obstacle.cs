@@ -240,10 +240,10 @@ public class Obstacle : MonoBehaviour
                 break;
 
             case ObstacleType.DragonsFire:
-                DragonsFireController dFCT = GetComponent<DragonsFireController>();
-                if (dFCT != null)
+                DragonsFireController dragonsFireController = GetComponent<DragonsFireController>();
+                if (dragonsFireController != null)
                 {
-                    dFCT.SetRoadHeight(BuildingsController.IsMountains ? 2.35f : .5f);
+                    dragonsFireController.SetRoadHeight(BuildingsController.IsMountains ? 2.35f : .5f);
                 }
 
                 break;

@@ -81,7 +81,7 @@ public class UIController : MonoBehaviour
     /// Set while the confirmation popup is open; DrawPauseMenu draws nothing until Yes or No clears
     /// it.
     /// </summary>
-    bool isDisplayMyPop=false;
+    bool isConfirmPopShown=false;
     /// <summary>
     /// Remembers which pause button opened the popup: true means Yes starts a new game (Reset(1)),
     /// false returns to the main menu (Reset(0)).
@@ -177,7 +177,7 @@ public class UIController : MonoBehaviour
         return null;
     }
 
-    private void SetMenuVisibility(UIType type, bool v)
+    private void SetMenuVisibility(UIType type, bool visible)
     {
         Transform menuTransform = GetMenu(type);
         GameObject menu = menuTransform != null ? menuTransform.gameObject : null;
@@ -185,7 +185,7 @@ public class UIController : MonoBehaviour
         {
             // Deprecated Unity API that toggles the whole child hierarchy, not just the root
             // object.
-            menu.SetActiveRecursively(v);
+            menu.SetActiveRecursively(visible);
         }
     }
 
@@ -391,7 +391,7 @@ public class UIController : MonoBehaviour
     {
         // While the confirmation popup is open the pause menu is not drawn at all, so its buttons
         // cannot be pressed twice.
-        if(isDisplayMyPop)
+        if(isConfirmPopShown)
             return;
         GUI.skin = menuSkin;
 		GUIStyle buttonStyle = new GUIStyle( GUI.skin.button );
@@ -411,7 +411,7 @@ public class UIController : MonoBehaviour
 			// New Game and Main Menu both go through the confirmation popup; Resume acts
 			// immediately.
 			if(handleTap){
-				isDisplayMyPop=true;
+				isConfirmPopShown=true;
 				ConfirmPop.SetActive(true);
 				isNewGame=true;
 			}		
@@ -423,7 +423,7 @@ public class UIController : MonoBehaviour
 
 
 			if(handleTap){
-				isDisplayMyPop=true;
+				isConfirmPopShown=true;
 				ConfirmPop.SetActive(true);
 				isNewGame=false;
 			}		
@@ -584,7 +584,7 @@ public class UIController : MonoBehaviour
     public void OnNoClicked()
     {
     	ConfirmPop.SetActive(false);
-	    isDisplayMyPop=false;
+	    isConfirmPopShown=false;
     }
 
     /// <summary>
@@ -593,7 +593,7 @@ public class UIController : MonoBehaviour
     public void OnYesClicked()
     {
 		ConfirmPop.SetActive(false);
-		isDisplayMyPop=false;
+		isConfirmPopShown=false;
 		if(isNewGame)
 		{
 			

@@ -350,7 +350,7 @@ public class UIController : MonoBehaviour
         GUIStyle textRightStyle = new GUIStyle();
         textRightStyle.font = Rightfont;
         textRightStyle.alignment = TextAnchor.MiddleLeft;
-        textRightStyle.normal.textColor = new Color(0.0f, 1.0f, 1.0f);
+        textRightStyle.normal.textColor = Color.cyan;
 
         // Stats rows restart at offset 0 and are placed relative to their own rectangles,
         // independent of the button offset.
@@ -433,13 +433,13 @@ public class UIController : MonoBehaviour
         {
             font = menuSkin.font,
             alignment = TextAnchor.MiddleRight,
-            normal = { textColor = new Color(1.0f, 1.0f, 1.0f) }
+            normal = { textColor = Color.white }
         };
         GUIStyle textRightStyle = new GUIStyle
         {
             font = Resources.Load("Mido-score") as Font,
             alignment = TextAnchor.MiddleLeft,
-            normal = { textColor = new Color( 0.0f, 1.0f, 1.0f ) }
+            normal = { textColor = Color.cyan }
         };
 
         y = 0;

@@ -86,6 +86,7 @@ namespace UnityEngine
     {
         public static readonly Color white = new Color(1, 1, 1);
         public static readonly Color green = new Color(0, 1, 0);
+        public static readonly Color cyan = new Color(0, 1, 1);
         public static readonly Color yellow = new Color(1, 0.92f, 0.016f);
 
         public float r;
